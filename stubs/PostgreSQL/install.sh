@@ -1,6 +1,6 @@
 #!/bin/sh
 # Stand-in for a PostgreSQL 9.4 for Windows install, which no registry serves. "install.sh DIR" lays out DIR/data
-# (the .conf lines the replication steps rewrite, PG_VERSION, postmaster.pid, a file under base/) and DIR/bin,
+# (the .conf lines the replication steps rewrite, PG_VERSION, postmaster.pid, a file under base/) and DIR/bin/psql.exe,
 # and registers the service postgresql-x64-9.4 as running in the registry (Mono's, under MONO_REGISTRY_PATH).
 set -e
 [ $# -eq 1 ] || { echo "usage: $0 DIR" >&2; exit 2; }
@@ -23,6 +23,7 @@ archive_mode = off
 archive_command = ''
 hot_standby = off
 CONF
+cp "$(dirname "$0")/psql.exe" "$dir/bin/psql.exe"
 echo 9.4 > "$dir/data/PG_VERSION"
 echo 9.4 > "$dir/data/base/1/PG_VERSION"
 printf '1234\n%s/data\n' "$dir" > "$dir/data/postmaster.pid"

@@ -1,6 +1,7 @@
 using LORDELIX.Replication.Forms;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -80,6 +81,26 @@ namespace LORDELIX.Replication.Tests
         public static Control Find(Control form, string name)
         {
             return form.Controls.Find(name, true)[0];
+        }
+
+        public static void Click(Control form, string name)
+        {
+            ((Button)Find(form, name)).PerformClick();
+        }
+
+        /// <summary>
+        /// Opens FrmReplication as Program does, answers its password dialog, and hands it on.
+        /// </summary>
+        public static void Open(Action<FrmReplication> action)
+        {
+            Run(() =>
+            {
+                using (FrmReplication form = new FrmReplication())
+                {
+                    Answer(form.Show, ConfigurationManager.AppSettings["Password"]);
+                    action(form);
+                }
+            });
         }
 
         /// <summary>

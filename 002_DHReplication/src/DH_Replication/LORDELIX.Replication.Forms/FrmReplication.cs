@@ -351,7 +351,8 @@ namespace LORDELIX.Replication.Forms
             string output = String.Empty;
             string error = String.Empty;
 
-            ProcessStartInfo startInfo = new ProcessStartInfo(command);
+            string[] program = command.Split(new[] { '"' }, 3);
+            ProcessStartInfo startInfo = new ProcessStartInfo(program[1], program[2]);
             startInfo.RedirectStandardOutput = true;
             startInfo.RedirectStandardError = true;
             startInfo.WindowStyle = ProcessWindowStyle.Normal;
@@ -633,7 +634,7 @@ namespace LORDELIX.Replication.Forms
                         Waiting.waiting("Đang share thư mục cấu trúc...", this);
                         ManagementHelper.RemoveSharedFolder(_FolderWalArchive);
                         ManagementHelper.RemoveSharedFolder(_FolderWalArchiveFirst);
-                        ManagementObject securityDescriptor = ManagementHelper.GetSecurityDescriptor(null, "everyone", 2032127u);
+                        ManagementObject securityDescriptor = ManagementHelper.GetSecurityDescriptor(null, "Everyone", 2032127u);
                         ManagementHelper.AddSharedFolder(WalArchive, _FolderWalArchive, "", securityDescriptor);
                         ManagementHelper.AddSharedFolder(WalArchiveFirst, _FolderWalArchiveFirst, "", securityDescriptor);
 
