@@ -167,6 +167,7 @@ namespace System.Management
             foreach (string host in Hosts)
             {
                 Directory.CreateDirectory("/" + host);
+                unlink("/" + host + "/" + name);
                 symlink(Path.GetFullPath(path), "/" + host + "/" + name);
             }
             return 0;
