@@ -89,6 +89,14 @@ namespace LORDELIX.Replication.Tests
         }
 
         /// <summary>
+        /// Clicks the side button ("..." or "Lấy IP") of an EditBox.
+        /// </summary>
+        public static void ClickSide(Control form, string name)
+        {
+            Find(form, name).Controls.OfType<Button>().Single().PerformClick();
+        }
+
+        /// <summary>
         /// Opens FrmReplication as Program does, answers its password dialog, and hands it on.
         /// </summary>
         public static void Open(Action<FrmReplication> action)
@@ -105,7 +113,8 @@ namespace LORDELIX.Replication.Tests
 
         /// <summary>
         /// Runs the action while answering each modal dialog it opens with the next reply: the button to click on a
-        /// message box, the password to type into FrmPass. Returns what each dialog said ("caption: message", or "FrmPass").
+        /// message box, the folder to choose in a folder dialog, the password to type into FrmPass. Returns what each
+        /// dialog said ("caption: message", the folder dialog's title, or "FrmPass").
         /// </summary>
         public static List<string> Answer(Action action, params string[] replies)
         {
@@ -117,8 +126,9 @@ namespace LORDELIX.Replication.Tests
             {
                 Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
                 Form box = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                Form folder = open.FirstOrDefault(f => f.GetType().Name == "DialogForm");
                 FrmPass pass = open.OfType<FrmPass>().FirstOrDefault();
-                if (pending || box == null && (pass == null || queue.Count == 0))
+                if (pending || box == null && folder == null && (pass == null || queue.Count == 0))
                     return;
                 string reply = queue.Count > 0 ? queue.Dequeue() : null;
                 Button button;
@@ -127,6 +137,13 @@ namespace LORDELIX.Replication.Tests
                     seen.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     Button[] buttons = box.Controls.OfType<Button>().ToArray();
                     button = buttons.FirstOrDefault(b => b.Text == reply) ?? buttons[0];
+                }
+                else if (folder != null)
+                {
+                    // Mono's FolderBrowserDialog: the folder is chosen through its SelectedPath, then OK
+                    seen.Add(folder.Text);
+                    ((FolderBrowserDialog)folder.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(folder)).SelectedPath = reply;
+                    button = folder.Controls.OfType<Button>().First(b => b.Text == "OK");
                 }
                 else
                 {
