@@ -9,8 +9,8 @@ dir=$(cd "$1" && pwd)
 cat > "$dir/data/pg_hba.conf" <<CONF
 # TYPE  DATABASE        USER            ADDRESS                 METHOD
 host    all             all             127.0.0.1/32            md5
-host    replication     postgres        0.0.0.0/0            trust
-host    all             all             0.0.0.0/0            trust
+host    replication     postgres        0.0.0.0/0            md5
+host    all             all             0.0.0.0/0            md5
 CONF
 cat > "$dir/data/postgresql.conf" <<CONF
 listen_addresses = '*'

@@ -3,7 +3,9 @@ using LORDELIX.Replication.Forms;
 using Microsoft.Win32;
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LORDELIX.Replication.Tests
@@ -31,6 +33,11 @@ namespace LORDELIX.Replication.Tests
             get { return File.ReadAllText(Path.Combine(Path.GetDirectoryName(_Master), "bin", "psql.log")); }
         }
 
+        private static bool Waiting
+        {
+            get { return Application.OpenForms.Cast<Form>().Any(f => f.Text == "Vui lòng chờ..."); }
+        }
+
         private void Fill(FrmReplication form)
         {
             Ui.Find(form, "txtMasterIP").Text = Ip;
@@ -56,8 +63,8 @@ namespace LORDELIX.Replication.Tests
             Ui.Open(form => { Fill(form); Step1(form); });
 
             string hba = File.ReadAllText(Path.Combine(_Master, "pg_hba.conf"));
-            Assert.Contains("#host    replication     postgres        0.0.0.0/0            trust", hba);
-            Assert.EndsWith("\r\nhost    replication     postgres        0.0.0.0/0            trust\r\nhost    all             all             0.0.0.0/0            trust", hba);
+            Assert.Contains("#host    replication     postgres        0.0.0.0/0            md5", hba);
+            Assert.EndsWith("\r\nhost    replication     postgres        0.0.0.0/0            md5\r\nhost    all             all             0.0.0.0/0            md5", hba);
             string conf = File.ReadAllText(Path.Combine(_Master, "postgresql.conf"));
             Assert.Contains("#wal_level = minimal", conf);
             Assert.Contains("#archive_command = ''", conf);
@@ -68,9 +75,27 @@ namespace LORDELIX.Replication.Tests
             Assert.True(File.Exists(Path.Combine(first, "PG_VERSION")));
             Assert.Empty(Directory.GetFiles(first, "*.conf"));
             Assert.Empty(Directory.GetFiles(first, "*.pid"));
-            Assert.Contains("localhost:5432:*:postgres:secret", File.ReadAllText(Path.Combine(Machine.Root, "config", "postgresql", "pgpass.conf")));
+            Assert.Contains(Ip + ":5432:*:postgres:secret", File.ReadAllText(Path.Combine(Machine.Root, "config", "postgresql", "pgpass.conf")));
             Assert.Equal("host=" + Ip + " port=5432 user=postgres select pg_start_backup('base');\n", Psql);
             Assert.True(FrmReplication.IsServicePostgresRunning);
+        }
+
+        [Fact]
+        public void Step1_StopsWhenPsqlFailsOrIsMissing()
+        {
+            string psql = Path.Combine(Path.GetDirectoryName(_Master), "bin", "psql.exe");
+            File.WriteAllText(psql, "#!/bin/sh\necho 'psql: could not connect to server: Connection refused' >&2\nexit 2\n");
+            Ui.Open(form =>
+            {
+                Fill(form);
+                Assert.Equal(new[] { "Lỗi: Lỗi thực thi lệnh.!\npsql: could not connect to server: Connection refused\n" },
+                    Ui.Answer(() => Ui.Click(form, "btnMasterConfig"), "OK"));
+                Assert.False(File.Exists("/" + Ip + "/" + First + "/PG_VERSION"));
+                Assert.False(Waiting);
+                File.Delete(psql);
+                Assert.Equal("Cảnh báo: Không tìm thấy file psgl.exe trong thư mục cài đặt.!", Ui.Answer(() => Ui.Click(form, "btnMasterConfig"), "Yes", "OK")[1]);
+                Assert.False(Waiting);
+            });
         }
 
         [Fact]
@@ -116,12 +141,15 @@ namespace LORDELIX.Replication.Tests
         }
 
         [Fact]
-        public void EmptyFields_OnlyWarn()
+        public void EmptyFieldsOrNoStep1_OnlyWarn()
         {
             Ui.Open(form =>
             {
                 Assert.Equal(new[] { "Cảnh báo: Chưa cấu hình địa chỉ IP máy Master.!" }, Ui.Answer(() => Ui.Click(form, "btnMasterConfig"), "OK"));
                 Assert.Equal(new[] { "Cảnh báo: Chưa cấu hình địa chỉ IP máy Master.!" }, Ui.Answer(() => Ui.Click(form, "btnSlaveConfig"), "OK"));
+                Assert.Equal(new[] { "Cảnh báo: Chưa cấu hình trên máy Master.!" }, Ui.Answer(() => Ui.Click(form, "btnMasterConfig2"), "OK"));
+                Ui.Find(form, "txtMasterFolder").Text = "";
+                Assert.Equal(new[] { "Cảnh báo: Chưa cấu hình thư mục cài đặt data máy Master.!" }, Ui.Answer(() => Ui.Click(form, "btnMasterConfig2"), "OK"));
             });
 
             Assert.False(Directory.Exists(Path.Combine(Machine.Root, "master", Archive)));
@@ -151,6 +179,7 @@ namespace LORDELIX.Replication.Tests
                 Step1(form);
                 Assert.Equal(new[] { "Xác nhận: Đã cấu hình Replication trên máy Master.!\nAnh/Chị chắc chắn cấu hình lại?." },
                     Ui.Answer(() => Ui.Click(form, "btnMasterConfig"), "No"));
+                Assert.False(Waiting);
             });
 
             Assert.Equal(1, Psql.Split('\n').Length - 1);

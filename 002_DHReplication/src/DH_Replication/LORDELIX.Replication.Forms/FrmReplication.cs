@@ -346,7 +346,7 @@ namespace LORDELIX.Replication.Forms
             }
         }
 
-        public void ExecuteCommand(string command)
+        public bool ExecuteCommand(string command)
         {
             string output = String.Empty;
             string error = String.Empty;
@@ -366,10 +366,12 @@ namespace LORDELIX.Replication.Forms
             {
                 error = reader.ReadToEnd();
             }
+            process.WaitForExit();
             if (!string.IsNullOrEmpty(error))
             {
                 MsgBoxAdv.Error("Lỗi thực thi lệnh.!\n" + error);
             }
+            return process.ExitCode == 0;
         }
 
         public void ExecuteCommandWithCMD(string command)
@@ -621,7 +623,10 @@ namespace LORDELIX.Replication.Forms
                                 Directory.CreateDirectory(WalArchiveFirst);
                             }
                             else
+                            {
+                                Waiting.noWaiting();
                                 break;
+                            }
                         }
                         else
                         {
@@ -651,8 +656,8 @@ namespace LORDELIX.Replication.Forms
                         if (File.Exists(txtMasterFolder.Text + "\\pg_hba.conf"))
                         {
                             string pg_hba = txtMasterFolder.Text + "\\pg_hba.conf";
-                            string textReplication = "host    replication     postgres        0.0.0.0/0            trust";
-                            string textAll = "host    all             all             0.0.0.0/0            trust";
+                            string textReplication = "host    replication     postgres        0.0.0.0/0            md5";
+                            string textAll = "host    all             all             0.0.0.0/0            md5";
 
                             string tmpPGHBA = File.ReadAllText(pg_hba);
                             if (tmpPGHBA.Contains(textReplication))
@@ -698,7 +703,7 @@ namespace LORDELIX.Replication.Forms
                         if (File.Exists(AppData + "\\postgresql\\pgpass.conf"))
                         {
                             StreamWriter sw = new StreamWriter(AppData + "\\postgresql\\pgpass.conf", true);
-                            sw.WriteLine("localhost:5432:*:" + txtMasterUser.Text + ":" + txtMasterPass.Text);
+                            sw.WriteLine(txtMasterIP.Text + ":" + txtMasterPort.Text + ":*:" + txtMasterUser.Text + ":" + txtMasterPass.Text);
                             sw.Close();
                         }
                         else
@@ -709,7 +714,7 @@ namespace LORDELIX.Replication.Forms
                             }
 
                             StreamWriter sw = File.CreateText(AppData + "\\postgresql\\pgpass.conf");
-                            sw.WriteLine("localhost:5432:*:" + txtMasterUser.Text + ":" + txtMasterPass.Text);
+                            sw.WriteLine(txtMasterIP.Text + ":" + txtMasterPort.Text + ":*:" + txtMasterUser.Text + ":" + txtMasterPass.Text);
                             sw.Close();
                         }
 
@@ -729,10 +734,15 @@ namespace LORDELIX.Replication.Forms
                             string ps = "\"" + location + "\"";
                             ps += " -h " + txtMasterIP.Text + " -U" + txtMasterUser.Text + " -p " + txtMasterPort.Text;
                             ps += " -c \"select pg_start_backup('base');\"";
-                            ExecuteCommand(ps);
+                            if (!ExecuteCommand(ps))
+                            {
+                                Waiting.noWaiting();
+                                break;
+                            }
                         }
                         else
                         {
+                            Waiting.noWaiting();
                             MsgBoxAdv.Warning("Không tìm thấy file psgl.exe trong thư mục cài đặt.!");
                             break;
                         }
@@ -752,6 +762,7 @@ namespace LORDELIX.Replication.Forms
                             Directory.Delete(WalArchive, true);
                         if (Directory.Exists(WalArchiveFirst))
                             Directory.Delete(WalArchiveFirst, true);
+                        Waiting.noWaiting();
                         MsgBoxAdv.Error("Lỗi cấu hình Master server.!", ex);
                     }
                     break;
@@ -846,6 +857,7 @@ namespace LORDELIX.Replication.Forms
                     }
                     catch (Exception ex)
                     {
+                        Waiting.noWaiting();
                         MsgBoxAdv.Error("Lỗi cấu hình trên máy slave.!", ex);
                     }
                     break;
@@ -858,6 +870,16 @@ namespace LORDELIX.Replication.Forms
                     }
                     break;
                 case "btnMasterConfig2":
+                    if (txtMasterFolder.Text == "")
+                    {
+                        MsgBoxAdv.Warning("Chưa cấu hình thư mục cài đặt data máy Master.!");
+                        break;
+                    }
+                    if (!Directory.Exists(WalArchiveFirst))
+                    {
+                        MsgBoxAdv.Warning("Chưa cấu hình trên máy Master.!");
+                        break;
+                    }
                     //Check Slave cấu hình thành công
                     if (IsDirectoryEmpty(WalArchiveFirst))
                     {
@@ -870,10 +892,15 @@ namespace LORDELIX.Replication.Forms
                             string ps = "\"" + location + "\"";
                             ps += " -h " + txtMasterIP.Text + " -U" + txtMasterUser.Text + " -p " + txtMasterPort.Text;
                             ps += " -c \"select pg_stop_backup();\"";
-                            ExecuteCommand(ps);
+                            if (!ExecuteCommand(ps))
+                            {
+                                Waiting.noWaiting();
+                                break;
+                            }
                         }
                         else
                         {
+                            Waiting.noWaiting();
                             MsgBoxAdv.Warning("Không tìm thấy file psgl.exe trong thư mục cài đặt.!");
                             break;
                         }
