@@ -25,18 +25,14 @@ namespace LORDELIX.Replication.Forms
         {
             get
             {
-                string returnS = "";
-                returnS = Directory.GetParent(txtMasterFolder.Text).FullName + @"\" + _FolderWalArchive;
-                return returnS;
+                return Directory.GetParent(txtMasterFolder.Text).FullName + @"\" + _FolderWalArchive;
             }
         }
         private string WalArchiveFirst
         {
             get
             {
-                string returnS = "";
-                returnS = Directory.GetParent(txtMasterFolder.Text).FullName + @"\" + _FolderWalArchiveFirst;
-                return returnS;
+                return Directory.GetParent(txtMasterFolder.Text).FullName + @"\" + _FolderWalArchiveFirst;
             }
         }
 
