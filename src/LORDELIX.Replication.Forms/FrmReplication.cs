@@ -635,7 +635,7 @@ namespace LORDELIX.Replication.Forms
                         Waiting.waiting("Đang share thư mục cấu trúc...", this);
                         ManagementHelper.RemoveSharedFolder(_FolderWalArchive);
                         ManagementHelper.RemoveSharedFolder(_FolderWalArchiveFirst);
-                        ManagementObject securityDescriptor = ManagementHelper.GetSecurityDescriptor(null, "Everyone", 2032127u);
+                        ManagementObject securityDescriptor = ManagementHelper.GetSecurityDescriptor(null, "Everyone", ManagementHelper.FolderAccessFullControl);
                         ManagementHelper.AddSharedFolder(WalArchive, _FolderWalArchive, "", securityDescriptor);
                         ManagementHelper.AddSharedFolder(WalArchiveFirst, _FolderWalArchiveFirst, "", securityDescriptor);
 
